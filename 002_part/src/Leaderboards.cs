@@ -1,0 +1,28 @@
+using UnityEngine;
+
+using SA.Common.Pattern;
+
+public class Leaderboards : MonoBehaviour
+{
+    /// <summary>
+    /// Shows the leaderboards only after a successful connection; on failure it only logs the
+    /// result code.
+    /// </summary>
+    private void ActionConnectionResultReceived(GooglePlayConnectionResult result) {
+        if(result.IsSuccess) {
+            Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
+        } else {
+            Debug.Log("Cnnection failed with code: " + result.code.ToString());
+        }
+    }
+
+    public void Open()
+    {
+        // The handler is added on every call and never removed, so repeated calls stack it.
+        GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
+        Singleton<GooglePlayConnection>.Instance.Connect();
+
+        PlayerPrefs.SetInt("AuthGP", 1);
+        Debug.Log("Start connect gp");
+    }
+}

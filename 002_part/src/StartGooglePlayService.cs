@@ -1,0 +1,28 @@
+using SA.Common.Pattern;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StartGooglePlayService : MonoBehaviour
+{
+    public Text login;
+    public GooglePlayerTemplate currentPlayer;
+    public bool isConnect;
+
+    void Start()
+    {
+        Singleton<GooglePlayManager>.instance.RetrieveDeviceGoogleAccounts();
+    }
+
+    void Update()
+    {
+        // Each frame the text is rebuilt from the account list's own string form followed by every
+        // account on its own line.
+        string s = string.Empty + Singleton<GooglePlayManager>.instance.deviceGoogleAccountList;
+        foreach (string rp in Singleton<GooglePlayManager>.instance.deviceGoogleAccountList)
+        {
+            s = s + rp + "\n";
+        }
+
+        login.text = s;
+    }
+}
