@@ -39,9 +39,7 @@ public class AnimStart : MonoBehaviour
 		else if (cont.currentLevel == 3)
 		{
 			this._animator.SetInteger("played", PlayerPrefs.GetInt("FirstPlayCity"));
-			// This reads a different key from the one written just below, so the skip flag follows
-			// that other key.
-			firstPlay = PlayerPrefs.GetInt("FirstPlayNYCity");
+			firstPlay = PlayerPrefs.GetInt("FirstPlayCity");
 			PlayerPrefs.SetInt("FirstPlayCity", 1);
 		}
 

@@ -24,6 +24,11 @@ public class NotfServer : MonoBehaviour
 
 	public virtual void getNtoif()
 	{
+		Server.Notice notice = Server.getNotice();
+		if (notice != null)
+		{
+			Notification.Active(notice.type, notice.title, notice.message);
+		}
 	}
 
 	public virtual void Main()

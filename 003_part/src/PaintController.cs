@@ -123,9 +123,8 @@ public partial class PaintController : MonoBehaviour
 		string text = string.Empty;
 		for (int i = 1; i <= Extensions.get_length(this.bike); i++)
 		{
-			text += PlayerPrefs.GetString("OpenedColor" + i);
+			text += (i > 1 ? "|" : string.Empty) + PlayerPrefs.GetString("OpenedColor" + i);
 		}
-		// The bike strings are joined here without the "|" separator that LoadXML splits on.
 		array[0] = Crypt.Encrypt("<?xml version='1.0'?><settings><openedColor>" + text + "</openedColor></settings>");
 		File.WriteAllLines(Application.persistentDataPath + "/customPaint.kod", array);
 	}

@@ -5,7 +5,7 @@ using UnityScript.Lang;
 [Serializable]
 public class UIAddGold : MonoBehaviour
 {
-	public UnityAds ad;
+	public UnityAdsManager ad;
 
 	public UIAddGold()
 	{

@@ -1,0 +1,6 @@
+using System;
+
+public class BOT
+{
+	public static UnityScript.Lang.Array logins = new UnityScript.Lang.Array();
+}
