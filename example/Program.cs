@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
-const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 Type[] types = typeof(Player).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()).ToArray();
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -28,7 +28,7 @@ while ((line = Console.ReadLine()) != null)
                 {
                     var (v, t, p) = Root(w[1]);
                     foreach (string m in p) { v = Get(v, t, m); t = v?.GetType(); }
-                    Console.WriteLine(v is Text text ? text.text : v ?? "null");
+                    Console.WriteLine(v is Text text ? text.text : v is IEnumerable e and not string ? string.Join(", ", e.Cast<object>()) : v ?? "null");
                     break;
                 }
             case "call":

@@ -37,7 +37,6 @@ public class Player
 		return buyItem("cash", cost);
 	}
 
-	// A negative cost always passes and pays out.
 	private static bool buyItem(string key, int cost)
 	{
 		if (PlayerPrefs.GetInt(key) < cost)
