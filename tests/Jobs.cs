@@ -284,7 +284,7 @@ public class Jobs : Scene
         PlayerPrefs.SetInt("Bike", 2);
         File.WriteAllLines(Application.persistentDataPath + "/colors_1.kod", new[] { Crypt.Encrypt("<parts><Frame texture='none'>1_0_0.5_1</Frame><Fork texture='carbon'>0</Fork></parts>") });
         var bike = Add<setColor>();
-        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Fork" }, parts = new[] { new Material(), new Material() } } };
+        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Fork" }, parts = new[] { new Material { mainTexture = new Texture() }, new Material() } } };
         Frames();
         Assert.Equal(new Color(1, 0, 0.5f, 1), bike.colors[1].parts[0].color);
         Assert.Null(bike.colors[1].parts[0].mainTexture);
@@ -299,7 +299,7 @@ public class Jobs : Scene
         bmx.colors = Enumerable.Range(0, 6).Select(i => new Material()).ToArray();
         Frames();
         Assert.Equal(new Color(1, 0, 0, 1), bmx.colors[0].color);
-        Assert.Equal(new Color(0, 1, 1, 1), bmx.colors[4].color);
+        Assert.Equal(new Color(0, 1, 0, 1), bmx.colors[1].color);
     }
 
     [Fact]
