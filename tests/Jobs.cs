@@ -284,11 +284,12 @@ public class Jobs : Scene
         PlayerPrefs.SetInt("Bike", 2);
         File.WriteAllLines(Application.persistentDataPath + "/colors_1.kod", new[] { Crypt.Encrypt("<parts><Frame texture='none'>1_0_0.5_1</Frame><Fork texture='carbon'>0</Fork></parts>") });
         var bike = Add<setColor>();
-        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Fork" }, parts = new[] { new Material { mainTexture = new Texture() }, new Material() } } };
+        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Fork" }, parts = new[] { new Material { mainTexture = new Texture() }, new Material { color = new Color() } } } };
         Frames();
         Assert.Equal(new Color(1, 0, 0.5f, 1), bike.colors[1].parts[0].color);
         Assert.Null(bike.colors[1].parts[0].mainTexture);
         Assert.Equal("customPaint/carbon", bike.colors[1].parts[1].mainTexture.name);
+        Assert.Equal(Color.white, bike.colors[1].parts[1].color);
     }
 
     [Fact]
