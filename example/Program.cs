@@ -74,8 +74,9 @@ object Get(object o, Type t, string name)
 // Sets p[i..] below o and gives back o, or the grown array that takes its place.
 object Set(object o, Type t, string[] p, int i, string value)
 {
+    MemberInfo m = o is IList ? null : Member(t, p[i]);
     Type type = o is Array a ? a.GetType().GetElementType() : o is IList ? typeof(object)
-        : Member(t, p[i]) is FieldInfo fi ? fi.FieldType : ((PropertyInfo)Member(t, p[i])).PropertyType;
+        : m is FieldInfo fi ? fi.FieldType : ((PropertyInfo)m).PropertyType;
     object old = Get(o, t, p[i]), cur = old, v;
     if (i == p.Length - 1) v = Value(value, type);
     else
@@ -96,13 +97,13 @@ object Set(object o, Type t, string[] p, int i, string value)
         while (list.Count <= k) list.Add(null);
         list[k] = v;
     }
-    else if (Member(t, p[i]) is FieldInfo f) f.SetValue(o, v);
-    else ((PropertyInfo)Member(t, p[i])).SetValue(o, v);
+    else if (m is FieldInfo f) f.SetValue(o, v);
+    else ((PropertyInfo)m).SetValue(o, v);
     return o;
 }
 
 object Value(string v, Type t) =>
-    v.StartsWith('@') ? (v.Contains('.') ? Comp(v[1..v.IndexOf('.')], v[(v.IndexOf('.') + 1)..]) : Obj(v[1..]))
+    v.StartsWith('@') ? (v[1..].Split('.') is [var n, var c] ? Comp(n, c) : Obj(v[1..]))
     : t.IsEnum ? Enum.Parse(t, v)
     : t == typeof(object) ? v
     : Convert.ChangeType(v, t, CultureInfo.InvariantCulture);

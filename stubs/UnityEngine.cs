@@ -136,11 +136,7 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Vector3 v && this == v;
         public override int GetHashCode() => 0;
         public override string ToString() => $"({x}, {y}, {z})";
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Math.Clamp(t, 0f, 1f);
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        }
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
     }
 
     // Keeps its Euler angles (degrees, applied z, x, then y); products add them.
@@ -149,7 +145,7 @@ namespace UnityEngine
         internal Vector3 e;
         public Vector3 eulerAngles { get => new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z)); set => e = value; }
         static float Wrap(float a) => (a % 360 + 360) % 360;
-        static float Turn(float a, float b, float t) => a + (((b - a) % 360 + 540) % 360 - 180) * Math.Clamp(t, 0f, 1f);
+        static float Turn(float a, float b, float t) => Mathf.Lerp(a, a + ((b - a) % 360 + 540) % 360 - 180, t);
 
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t) =>
             new Quaternion { e = new Vector3(Turn(a.e.x, b.e.x, t), Turn(a.e.y, b.e.y, t), Turn(a.e.z, b.e.z, t)) };
