@@ -282,25 +282,35 @@ public class Jobs : Scene
     public void BikeColoursComeFromTheEncryptedFile()
     {
         PlayerPrefs.SetInt("Bike", 2);
-        File.WriteAllLines(Application.persistentDataPath + "/colors_1.kod", new[] { Crypt.Encrypt("<parts><Frame texture='none'>1_0_0.5_1</Frame><Fork texture='carbon'>0</Fork></parts>") });
         var bike = Add<setColor>();
-        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Fork" }, parts = new[] { new Material { mainTexture = new Texture() }, new Material { color = new Color() } } } };
+        bike.colors = new[] { new BikeMat(), new BikeMat { name = new[] { "Frame", "Stem", "Fork" }, parts = new[] { new Material { mainTexture = new Texture() }, new Material(), new Material { color = new Color() } } } };
+        Frames();
+        Assert.DoesNotContain("Start:", Out.ToString());
+        File.WriteAllLines(Application.persistentDataPath + "/colors_1.kod", new[] { Crypt.Encrypt("<parts><Frame texture='none'>1_0_0.5_1</Frame><Fork texture='carbon'>0</Fork></parts>") });
+        Add<setColor>().colors = bike.colors;
         Frames();
         Assert.Equal(new Color(1, 0, 0.5f, 1), bike.colors[1].parts[0].color);
         Assert.Null(bike.colors[1].parts[0].mainTexture);
-        Assert.Equal("customPaint/carbon", bike.colors[1].parts[1].mainTexture.name);
-        Assert.Equal(Color.white, bike.colors[1].parts[1].color);
+        Assert.Equal("customPaint/carbon", bike.colors[1].parts[2].mainTexture.name);
+        Assert.Equal(Color.white, bike.colors[1].parts[2].color);
     }
 
     [Fact]
     public void BmxColoursComeFromTheXmlFile()
     {
-        File.Copy("../../../../003_part/data/colors_BMX.xml", Application.persistentDataPath + "/colors_BMX.xml");
         var bmx = Add<setColorBmx>();
         bmx.colors = Enumerable.Range(0, 6).Select(i => new Material()).ToArray();
         Frames();
+        Assert.DoesNotContain("Start:", Out.ToString());
+        File.Copy("../../../../003_part/data/colors_BMX.xml", Application.persistentDataPath + "/colors_BMX.xml");
+        Add<setColorBmx>().colors = bmx.colors;
+        Frames();
         Assert.Equal(new Color(1, 0, 0, 1), bmx.colors[0].color);
         Assert.Equal(new Color(0, 1, 0, 1), bmx.colors[1].color);
+        File.WriteAllText(Application.persistentDataPath + "/colors_BMX.xml", "<parts><Stem>1_1_1_0</Stem></parts>");
+        Add<setColorBmx>().colors = bmx.colors;
+        Frames();
+        Assert.Equal(new Color(1, 1, 1, 0), bmx.colors[2].color);
     }
 
     [Fact]

@@ -95,6 +95,7 @@ public class Rules : Scene
             intro.camPerson.position = new Vector3(0, 0, 10);
             Frames(1, true);
             Assert.Equal(play, intro.firstPlay);
+            Assert.Equal(play, intro._animator.parameters["played"]);
             Assert.Equal(play == 1, cont.START);
         }
         Assert.Equal(1, PlayerPrefs.GetInt(flag));

@@ -18,11 +18,16 @@ public class Leaderboards : MonoBehaviour
 
     public void Open()
     {
-        // The handler is added on every call and never removed, so repeated calls stack it.
+        GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
         GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
         Singleton<GooglePlayConnection>.Instance.Connect();
 
         PlayerPrefs.SetInt("AuthGP", 1);
         Debug.Log("Start connect gp");
+    }
+
+    void OnDestroy()
+    {
+        GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
     }
 }

@@ -15,9 +15,8 @@ public class StartGooglePlayService : MonoBehaviour
 
     void Update()
     {
-        // Each frame the text is rebuilt from the account list's own string form followed by every
-        // account on its own line.
-        string s = string.Empty + Singleton<GooglePlayManager>.instance.deviceGoogleAccountList;
+        // Each frame the text is rebuilt with every account on its own line.
+        string s = string.Empty;
         foreach (string rp in Singleton<GooglePlayManager>.instance.deviceGoogleAccountList)
         {
             s = s + rp + "\n";

@@ -19,6 +19,11 @@ public class TestNotif : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        GoogleCloudMessageService.ActionCMDRegistrationResult -= HandleActionCMDRegistrationResult;
+    }
+
 
 
     void HandleActionCMDRegistrationResult(GP_GCM_RegistrationResult res)

@@ -34,7 +34,7 @@ public class AnimStart : MonoBehaviour
 			this._animator.SetInteger("played", PlayerPrefs.GetInt("FirstPlayVienna"));
 			firstPlay = PlayerPrefs.GetInt("FirstPlayVienna");
 			PlayerPrefs.SetInt("FirstPlayVienna", 1);
-			this._animator.SetInteger("played", PlayerPrefs.GetInt("FirstPlayVienna"));
+			this._animator.SetInteger("played", firstPlay);
 		}
 		else if (cont.currentLevel == 3)
 		{

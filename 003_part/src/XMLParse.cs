@@ -20,6 +20,6 @@ public class XMLParse
 
 	public virtual string getValue(string xpath)
 	{
-		return this.xmlDocument.SelectSingleNode(xpath).InnerText;
+		return this.xmlDocument.SelectSingleNode(xpath)?.InnerText;
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Boo.Lang;
 using UnityScript.Lang;
@@ -28,9 +29,17 @@ public class setColor : MonoBehaviour
 		XMLParse xMLParse = new XMLParse();
 		// The colours file and the colors entry are chosen by the 0-based bike index.
 		int num = PlayerPrefs.GetInt("Bike") - 1;
+		if (!File.Exists(Application.persistentDataPath + "/colors_" + num + ".kod"))
+		{
+			return;
+		}
 		xMLParse.loadXml(Application.persistentDataPath + "/colors_" + num + ".kod");
 		for (int i = 0; i < Extensions.get_length(this.colors[num].name); i++)
 		{
+			if (xMLParse.getValue("/parts/" + this.colors[num].name[i]) == null)
+			{
+				continue;
+			}
 			string attributes = xMLParse.getAttributes("/parts/" + this.colors[num].name[i], "texture");
 			// "none" means a plain colour stored as r_g_b_a floats; anything else names a texture
 			// under Resources/customPaint.

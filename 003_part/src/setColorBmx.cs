@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using UnityEngine;
 using Boo.Lang;
@@ -23,10 +24,19 @@ public class setColorBmx : MonoBehaviour
 		Debug.Log(Application.persistentDataPath);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
+		if (!File.Exists(Application.persistentDataPath + "/colors_" + "BMX" + ".xml"))
+		{
+			return;
+		}
 		xmlDocument.Load(Application.persistentDataPath + "/colors_" + "BMX" + ".xml");
 		for (int i = 0; i < this.nameOfpart.length; i++)
 		{
-			string innerText = xmlDocument.SelectSingleNode("/parts/" + this.nameOfpart[i]).InnerText;
+			XmlNode node = xmlDocument.SelectSingleNode("/parts/" + this.nameOfpart[i]);
+			if (node == null)
+			{
+				continue;
+			}
+			string innerText = node.InnerText;
 			string[] array = innerText.Split(new string[]{"_"}, StringSplitOptions.None);
 			// Each value is "r_g_b_a" with four floats, so at least four fields are required.
 			this.colors[i].color = new Color(UnityBuiltins.parseFloat(array[0]), UnityBuiltins.parseFloat(array[1]), UnityBuiltins.parseFloat(array[2]), UnityBuiltins.parseFloat(array[3]));
