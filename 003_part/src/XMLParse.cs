@@ -15,7 +15,7 @@ public class XMLParse
 
 	public virtual string getAttributes(string xpath, string name)
 	{
-		return this.xmlDocument.SelectSingleNode(xpath).Attributes[name].Value;
+		return this.xmlDocument.SelectSingleNode(xpath)?.Attributes[name].Value;
 	}
 
 	public virtual string getValue(string xpath)

@@ -29,18 +29,19 @@ public class setColor : MonoBehaviour
 		XMLParse xMLParse = new XMLParse();
 		// The colours file and the colors entry are chosen by the 0-based bike index.
 		int num = PlayerPrefs.GetInt("Bike") - 1;
-		if (!File.Exists(Application.persistentDataPath + "/colors_" + num + ".kod"))
+		string path = Application.persistentDataPath + "/colors_" + num + ".kod";
+		if (!File.Exists(path))
 		{
 			return;
 		}
-		xMLParse.loadXml(Application.persistentDataPath + "/colors_" + num + ".kod");
+		xMLParse.loadXml(path);
 		for (int i = 0; i < Extensions.get_length(this.colors[num].name); i++)
 		{
-			if (xMLParse.getValue("/parts/" + this.colors[num].name[i]) == null)
+			string attributes = xMLParse.getAttributes("/parts/" + this.colors[num].name[i], "texture");
+			if (attributes == null)
 			{
 				continue;
 			}
-			string attributes = xMLParse.getAttributes("/parts/" + this.colors[num].name[i], "texture");
 			// "none" means a plain colour stored as r_g_b_a floats; anything else names a texture
 			// under Resources/customPaint.
 			if (attributes == "none")

@@ -24,11 +24,12 @@ public class setColorBmx : MonoBehaviour
 		Debug.Log(Application.persistentDataPath);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
-		if (!File.Exists(Application.persistentDataPath + "/colors_" + "BMX" + ".xml"))
+		string path = Application.persistentDataPath + "/colors_" + "BMX" + ".xml";
+		if (!File.Exists(path))
 		{
 			return;
 		}
-		xmlDocument.Load(Application.persistentDataPath + "/colors_" + "BMX" + ".xml");
+		xmlDocument.Load(path);
 		for (int i = 0; i < this.nameOfpart.length; i++)
 		{
 			XmlNode node = xmlDocument.SelectSingleNode("/parts/" + this.nameOfpart[i]);
