@@ -302,7 +302,7 @@ public class Jobs : Scene
         bmx.colors = Enumerable.Range(0, 6).Select(i => new Material()).ToArray();
         Frames();
         Assert.DoesNotContain("Start:", Out.ToString());
-        File.Copy("../../../../003_part/data/colors_BMX.xml", Application.persistentDataPath + "/colors_BMX.xml");
+        File.Copy("../../../../data/colors_BMX.xml", Application.persistentDataPath + "/colors_BMX.xml");
         Add<setColorBmx>().colors = bmx.colors;
         Frames();
         Assert.Equal(new Color(1, 0, 0, 1), bmx.colors[0].color);
