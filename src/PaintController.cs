@@ -104,8 +104,8 @@ public partial class PaintController : MonoBehaviour
 	public virtual void CreateXML()
 	{
 		// Six bikes start with only colour 0 unlocked; the records are separated by "|".
-		string[] text = new string[] { Crypt.Encrypt("<?xml version='1.0'?><settings><openedColor>10000|10000|10000|10000|10000|10000</openedColor></settings>") };
-		File.WriteAllLines(Application.persistentDataPath + "/customPaint.kod", text);
+		string[] lines = new string[] { Crypt.Encrypt("<?xml version='1.0'?><settings><openedColor>10000|10000|10000|10000|10000|10000</openedColor></settings>") };
+		File.WriteAllLines(Application.persistentDataPath + "/customPaint.kod", lines);
 		// Current colours are set to 0 only for bikes that lack one, so existing choices survive.
 		for (int i = 1; i <= Extensions.get_length(this.bike); i++)
 		{
@@ -119,14 +119,14 @@ public partial class PaintController : MonoBehaviour
 
 	public virtual void UpdateXML()
 	{
-		string[] array = new string[1];
-		string text = string.Empty;
+		string[] lines = new string[1];
+		string openedColors = string.Empty;
 		for (int i = 1; i <= Extensions.get_length(this.bike); i++)
 		{
-			text += (i > 1 ? "|" : string.Empty) + PlayerPrefs.GetString("OpenedColor" + i);
+			openedColors += (i > 1 ? "|" : string.Empty) + PlayerPrefs.GetString("OpenedColor" + i);
 		}
-		array[0] = Crypt.Encrypt("<?xml version='1.0'?><settings><openedColor>" + text + "</openedColor></settings>");
-		File.WriteAllLines(Application.persistentDataPath + "/customPaint.kod", array);
+		lines[0] = Crypt.Encrypt("<?xml version='1.0'?><settings><openedColor>" + openedColors + "</openedColor></settings>");
+		File.WriteAllLines(Application.persistentDataPath + "/customPaint.kod", lines);
 	}
 
 	public virtual void LoadXML()
@@ -134,20 +134,20 @@ public partial class PaintController : MonoBehaviour
 		XmlDocument xmlDocument = new XmlDocument();
 		// Turning off the resolver stops external entities from being fetched.
 		xmlDocument.XmlResolver = null;
-		WWW wWW = new WWW("file:///" + Application.persistentDataPath + "/customPaint.kod");
+		WWW www = new WWW("file:///" + Application.persistentDataPath + "/customPaint.kod");
 		// Busy-waits on the main thread until the local read completes.
-		while (!wWW.isDone)
+		while (!www.isDone)
 		{
 		}
-		string text = Crypt.Decrypt(wWW.text);
+		string text = Crypt.Decrypt(www.text);
 		Debug.Log(text);
 		xmlDocument.LoadXml(text);
 		
-		string[] array = xmlDocument.SelectSingleNode("/settings/openedColor").InnerText.Split(new string[]{"|"}, StringSplitOptions.None);
+		string[] openedColors = xmlDocument.SelectSingleNode("/settings/openedColor").InnerText.Split(new string[]{"|"}, StringSplitOptions.None);
 		for (int i = 1; i <= Extensions.get_length(this.bike); i++)
 		{
 			// The file needs at least as many records as there are bikes, or the indexing fails.
-			PlayerPrefs.SetString("OpenedColor" + i, array[i - 1]);
+			PlayerPrefs.SetString("OpenedColor" + i, openedColors[i - 1]);
 		}
 	}
 

@@ -16,12 +16,12 @@ public class StartGooglePlayService : MonoBehaviour
     void Update()
     {
         // Each frame the text is rebuilt with every account on its own line.
-        string s = string.Empty;
-        foreach (string rp in Singleton<GooglePlayManager>.instance.deviceGoogleAccountList)
+        string accounts = string.Empty;
+        foreach (string account in Singleton<GooglePlayManager>.instance.deviceGoogleAccountList)
         {
-            s = s + rp + "\n";
+            accounts = accounts + account + "\n";
         }
 
-        login.text = s;
+        login.text = accounts;
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
@@ -17,7 +16,7 @@ public class UICostIAP : MonoBehaviour
 	public virtual void Start()
 	{
 		// Runs once when the screen starts, so later inventory updates never refresh this label.
-		price.text = ((string) RuntimeServices.Coerce(AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(idItem).LocalizedPrice, typeof(string)) + string.Empty);
+		price.text = AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(idItem).LocalizedPrice;
 	}
 
 	public virtual void Main()

@@ -26,7 +26,7 @@ public class setColor : MonoBehaviour
 	public virtual void Start()
 	{
 		Debug.Log(Application.persistentDataPath);
-		XMLParse xMLParse = new XMLParse();
+		XMLParse xmlParse = new XMLParse();
 		// The colours file and the colors entry are chosen by the 0-based bike index.
 		int num = PlayerPrefs.GetInt("Bike") - 1;
 		string path = Application.persistentDataPath + "/colors_" + num + ".kod";
@@ -34,19 +34,19 @@ public class setColor : MonoBehaviour
 		{
 			return;
 		}
-		xMLParse.loadXml(path);
+		xmlParse.loadXml(path);
 		for (int i = 0; i < Extensions.get_length(this.colors[num].name); i++)
 		{
-			string attributes = xMLParse.getAttributes("/parts/" + this.colors[num].name[i], "texture");
-			if (attributes == null)
+			string texture = xmlParse.getAttributes("/parts/" + this.colors[num].name[i], "texture");
+			if (texture == null)
 			{
 				continue;
 			}
 			// "none" means a plain colour stored as r_g_b_a floats; anything else names a texture
 			// under Resources/customPaint.
-			if (attributes == "none")
+			if (texture == "none")
 			{
-				string[] array = xMLParse.getValue("/parts/" + this.colors[num].name[i]).Split(new string[]{"_"}, StringSplitOptions.None);
+				string[] array = xmlParse.getValue("/parts/" + this.colors[num].name[i]).Split(new string[]{"_"}, StringSplitOptions.None);
 				this.colors[num].parts[i].mainTexture = null;
 				this.colors[num].parts[i].color = new Color(UnityBuiltins.parseFloat(array[0]), UnityBuiltins.parseFloat(array[1]), UnityBuiltins.parseFloat(array[2]), UnityBuiltins.parseFloat(array[3]));
 			}
@@ -54,7 +54,7 @@ public class setColor : MonoBehaviour
 			{
 				// White is set so the texture shows without a tint.
 				this.colors[num].parts[i].color = Color.white;
-				this.colors[num].parts[i].mainTexture = Resources.Load("customPaint/" + attributes) as Texture;
+				this.colors[num].parts[i].mainTexture = Resources.Load("customPaint/" + texture) as Texture;
 			}
 		}
 	}
