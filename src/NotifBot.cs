@@ -10,8 +10,8 @@ using System.Collections.Generic;
 [Serializable]
 public class NotifBot : MonoBehaviour
 {
-	public global::UnityEngine.UI.Text notifTextUI;
-	public global::UnityEngine.UI.Text titleTextUI;
+	public Text notifTextUI;
+	public Text titleTextUI;
 	public GOBot bot;
 
 	public NotifBot()
@@ -24,16 +24,13 @@ public class NotifBot : MonoBehaviour
 	public virtual void Start()
 	{
 		this.bot.createRoom();
-		Text text = this.notifTextUI;
-		string text2 = Notification.mesage;
-		string value = "%BOTNAME%";
-		object botName = global::BOT.logins[0];
+		object botName = BOT.logins[0];
 		if (!(botName is string))
 		{
 			// Non-string logins are coerced, because the Replace call needs a string.
 			botName = RuntimeServices.Coerce(botName, typeof(string));
 		}
-		text.text = text2.Replace(value, (string)botName);
+		this.notifTextUI.text = Notification.mesage.Replace("%BOTNAME%", (string)botName);
 		this.titleTextUI.text = Notification.title;
 		// The bot flag is set on display, before the player answers; DontAgree clears it again.
 		PlayerPrefs.SetInt("EnableBot", 1);

@@ -7,8 +7,8 @@ using UnityScript.Lang;
 [Serializable]
 public class NotifGOB : MonoBehaviour
 {
-	public global::UnityEngine.UI.Text notifTextUI;
-	public global::UnityEngine.UI.Text titleTextUI;
+	public Text notifTextUI;
+	public Text titleTextUI;
 
 	public NotifGOB()
 	{

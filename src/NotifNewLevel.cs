@@ -8,8 +8,8 @@ using UnityScript.Lang;
 [Serializable]
 public class NotifNewLevel : MonoBehaviour
 {
-	public global::UnityEngine.UI.Text levelText;
-	public global::UnityEngine.UI.Text prizeText;
+	public Text levelText;
+	public Text prizeText;
 
 	public NotifNewLevel()
 	{

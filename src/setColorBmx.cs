@@ -12,7 +12,7 @@ public class setColorBmx : MonoBehaviour
 	/// Part names must match the XML element names and line up with the colors array by index.
 	/// </summary>
 	public UnityScript.Lang.Array nameOfpart;
-	public global::UnityEngine.Material[] colors;
+	public Material[] colors;
 
 	public setColorBmx()
 	{
@@ -37,8 +37,7 @@ public class setColorBmx : MonoBehaviour
 			{
 				continue;
 			}
-			string innerText = node.InnerText;
-			string[] array = innerText.Split(new string[]{"_"}, StringSplitOptions.None);
+			string[] array = node.InnerText.Split(new string[]{"_"}, StringSplitOptions.None);
 			// Each value is "r_g_b_a" with four floats, so at least four fields are required.
 			this.colors[i].color = new Color(UnityBuiltins.parseFloat(array[0]), UnityBuiltins.parseFloat(array[1]), UnityBuiltins.parseFloat(array[2]), UnityBuiltins.parseFloat(array[3]));
 		}
