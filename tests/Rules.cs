@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// The paint shop's job, then the rules and branches that the jobs rest on.
+// The paint shop, then the rules and branches that the features rest on.
 public class Rules : Scene
 {
     static PaintController PaintShop()

@@ -3,8 +3,8 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, through the scripts as the engine joins them.
-public class Jobs : Scene
+// What each script does, through the scripts as the engine joins them.
+public class Features : Scene
 {
     [Fact]
     public void RepairReminderIsScheduledInTheChosenLanguageAndCancelled()
